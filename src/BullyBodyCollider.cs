@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class BullyBodyCollider : MonoBehaviour {
+
+	private Bully bully;
+
+	void Start() {
+		bully = transform.parent.GetComponent<Bully>();
+
+	}
+
+	void OnParticleCollision() {
+		
+		if (bully.state != 2) {
+			bully.takeHit(5f);
+		}
+	}
+
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class BullyHeadCollider : MonoBehaviour {
+
+	private Bully bully;
+
+	void Start() {
+		bully = transform.parent.GetComponent<Bully>();
+	}
+
+	void OnParticleCollision() {
+
+		if (bully.state != 2) {
+			bully.takeHit(7.5f);
+		}
+	}
+
+}

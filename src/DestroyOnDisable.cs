@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DestroyOnDisable : MonoBehaviour {
+    private void OnDisable() {
+        Destroy(gameObject);
+    }
+}

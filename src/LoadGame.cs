@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LoadGame : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		UnityEngine.SceneManagement.SceneManager.LoadScene ("Level1");
+	}
+}
