@@ -106,15 +106,19 @@ public class AudioPlayer : Singleton<AudioPlayer>
 	}
 
 	public void playTheKidSound() {
+		GetComponent<AudioSource>().PlayOneShot(theKidSound, 1.0f);
 	}
 	
 	public void playNewGirlSound() {
+		GetComponent<AudioSource>().PlayOneShot(newGirlSound, 1.0f);
 	}
 	
 	public void playThiccBoySound() {
+		GetComponent<AudioSource>().PlayOneShot(thiccBoySound, 1.0f);
 	}
 
 	public void playBallBreakerSound() {
+		GetComponent<AudioSource>().PlayOneShot(ballBreakerSound, 1.0f);
 	}
 
 	public void playGlassesHitGroundSound() {

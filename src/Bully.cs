@@ -9,7 +9,7 @@ public class Bully : MonoBehaviour {
 	public SphereCollider headCollider;
 
 	public int state;
-	public const int IDLE = 0, PUNCH = 1, DEAD = 2;
+	public const int IDLE = 0, PUNCH = 1, DEAD = 2, LAUGHING = 3;
 
 	public float health = 1333f;
 

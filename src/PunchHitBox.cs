@@ -5,7 +5,7 @@ public class PunchHitBox : MonoBehaviour {
 
     private void OnTriggerEnter(Collider c)
     {
-        if (c.tag == "Player" && bully.state != Bully.State.Laughing && !c.GetComponent<Hero>().vomit.GetComponent<Vomit>().uncontrollableSpewing)
+        if (c.tag == "Player" && bully.state != Bully.LAUGHING && !c.GetComponent<Hero>().vomit.GetComponent<Vomit>().uncontrollableSpewing)
         {
             if (!c.GetComponent<Hero>().isWearingHelmet)
             {

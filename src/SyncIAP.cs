@@ -85,7 +85,7 @@ public class SyncIAP : MonoBehaviour
 		// Presses the Main button, saves Main as the selection and presses confirm, replacing a
 		// selection that is not unlocked.
 		mainCharacterButton.depress();
-		PlayerPrefs.SetInt("SelectedCharacter", (int)SetCharacter.Character.Main);
+		PlayerPrefs.SetInt("SelectedCharacter", (int)SetCharacter.Character.MainKid);
 		confirmCharacterSelectButton.depress();
 	}
 	
