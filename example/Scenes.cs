@@ -480,7 +480,7 @@ public static class Scenes
 			linkObjects[i] = ui(links[i], aboutPanel, -300 + 200 * i, 0);
 			var link = add<OpenSocialMediaApp>(linkObjects[i]);
 			link.socialMediaPlatform = (OpenSocialMediaApp.SocialMediaPlatform)i;
-			link.profileName = i == 3 ? "http://localhost/" : "schoolpuker";
+			link.profileName = i == 3 ? "https://example.com/" : "schoolpuker";
 		}
 		add<SwitchMyPositionWith>(linkObjects[1]).whoToSwitch = (RectTransform)linkObjects[2].transform;
 		add<DestroyIfNotiOS>(obj("iOSOnly")).thingToDestroy = ui("GameCenterBadge", aboutPanel, 0, 300);
@@ -694,7 +694,6 @@ public static class Scenes
 			hero.head = head;
 			hero.heroSlideMaterial = new PhysicsMaterial2D();
 			hero.vomit = vomitObject;
-			hero.ceilingHeight = 3f;
 			hero.retryButton = retryButton;
 			hero.continueButton = continueButton;
 			hero.title = title.GetComponent<Animator>();
