@@ -20,6 +20,7 @@ public static class Program
 		}
 		Scenes.Register();
 		Engine.LoadScene("Loader");
+		Engine.Frame();
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{

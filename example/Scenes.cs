@@ -270,6 +270,11 @@ public static class Scenes
 		box(signTrigger, 1, 4, true);
 		add<TurnMeOn>(signTrigger).thingToTurnOn = sign;
 
+		// The title comes before the camera, whose Start shifts it for some screens.
+		GameObject title = obj("Title", null, 3, 2.5f);
+		add<TitleHoverer>(title);
+		anim(title, "Hover", "StartGame>FlyAway").runtimeAnimatorController.On("Hover", new DestroyOnExit());
+
 		// The camera, shaken through the rig it sits in, with the generators riding along.
 		GameObject rig = obj("CameraRig");
 		var camShake = add<Shake>(rig);
@@ -353,9 +358,6 @@ public static class Scenes
 		add<PurgeChildren>(propParent);
 
 		// The screen: title, prompts, score boards.
-		GameObject title = obj("Title", null, 3, 2.5f);
-		add<TitleHoverer>(title);
-		anim(title, "Hover", "StartGame>FlyAway").runtimeAnimatorController.On("Hover", new DestroyOnExit());
 		GameObject tapPrompt = obj("TapToStart", null, 5, 1);
 		GameObject turnUpSound = obj("TurnUpSound", null, 3, -2.5f);
 		add<PlayedOnce>(turnUpSound);
@@ -618,7 +620,8 @@ public static class Scenes
 		for (int i = 0; i < 4; i++)
 		{
 			fluids[i] = off(ui(names[i] + "StomachFluid", stomach));
-			stomachShaker.stomachThingsToShake[i] = add<Shake>(fluids[i]);
+			stomachShaker.stomachThingsToShake[i] = add<Shake>(ui(names[i] + "StomachHolder", stomach));
+			fluids[i].transform.SetParent(stomachShaker.stomachThingsToShake[i].transform, false);
 			GameObject heroObject = obj(names[i], null, 0, -0.4f);
 			heroObject.tag = "Player";
 			var hero = heroes[i] = add<Hero>(heroObject);

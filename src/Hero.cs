@@ -317,6 +317,7 @@ public class Hero : MonoBehaviour
 		started = false;
 		tappedToStart = false;
 		isDead = false;
+		usedContinue = true;
 		
 		head.SetActive(false);
 		

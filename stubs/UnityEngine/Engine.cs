@@ -123,6 +123,11 @@ namespace UnityEngine
 		/// <summary>Starts over: no scene, time zero, input released, services and prefs forgotten.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
 			invokes.Clear();
 			coroutines.Clear();
