@@ -80,7 +80,10 @@ public static class Program
 				return null;
 			case "send":
 				if (words.Length < 3) return "a message is missing";
-				target.SendMessage(words[2], words.Length > 3 ? argument(words[2], words[3]) : null);
+				object arg = words.Length > 3 ? argument(words[2], words[3]) : null;
+				Collider other = arg is Collision contact ? contact.collider : arg as Collider;
+				if (other != null && Physics.GetIgnoreCollision(target.GetComponent<Collider>(), other)) return "their colliders ignore each other";
+				target.SendMessage(words[2], arg);
 				return null;
 			case "buy":
 				Store.Purchase(target);

@@ -136,8 +136,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public bool CompareTag(string t) { return tag == t; }
-
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (Component c in components.ToList())
@@ -196,8 +194,6 @@ namespace UnityEngine
 			co.step();
 			return co;
 		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -211,7 +207,6 @@ namespace UnityEngine
 		internal override void afterClone() { children = new List<Transform>(); }
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
-		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
@@ -244,7 +239,6 @@ namespace UnityEngine
 
 		public Vector3 lossyScale { get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
@@ -263,8 +257,6 @@ namespace UnityEngine
 			return children.FirstOrDefault(c => !c.destroyed && c.name == childName);
 		}
 
-		public int childCount { get { return children.Count(c => !c.destroyed); } }
-
 		public IEnumerator GetEnumerator() { return children.Where(c => !c.destroyed).ToList().GetEnumerator(); }
 	}
 
@@ -278,8 +270,6 @@ namespace UnityEngine
 			get { return localPosition; }
 			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
 		}
-
-		public Rect rect { get { return new Rect(sizeDelta / -2, sizeDelta); } }
 	}
 
 	public class Coroutine : YieldInstruction
