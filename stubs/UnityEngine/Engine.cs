@@ -96,7 +96,6 @@ namespace UnityEngine
 				else if (co.steppedFrame != Time.frameCount && Time.time >= co.wakeAt) co.step();
 			}
 			coroutines.RemoveAll(co => co.done);
-			broadcast("LateUpdate");
 			foreach (Behaviour b in liveBehaviours().Where(b => b is Animator || b is AudioSource).ToList())
 			{
 				if (b is Animator a) a.updateState();
