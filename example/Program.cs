@@ -116,18 +116,17 @@ public static class Program
 			+ (audio != null ? " sound=" + (audio.lastPlayed != null ? audio.lastPlayed.name : "none") : "");
 		foreach (Component c in go.GetComponents<Component>())
 		{
-			if (c is UnityEngine.UI.Text t) text += "\n  Text: " + t.text;
-			if (c.GetType().Assembly == typeof(Engine).Assembly) continue;
-			text += "\n  " + c.GetType().Name + ":" + string.Concat(c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
-				.Select(f => " " + f.Name + "=" + value(f.GetValue(c))));
+			FieldInfo[] fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public);
+			if (fields.Length > 0) text += "\n  " + c.GetType().Name + ":" + string.Concat(fields.Select(f => " " + f.Name + "=" + value(f.GetValue(c))));
 		}
 		return text;
 	}
 
 	static string value(object v)
 	{
-		if (v is UnityEngine.Object o) return o ? o.name : "null";
+		if (v is UnityEngine.Object o) return !o ? "null" : o.name != "" ? o.name : o.GetType().Name;
 		if (v is Array a) return "[" + string.Join(",", a.Cast<object>().Select(value)) + "]";
+		if (v is System.Collections.ICollection list) return "(" + list.Count + ")";
 		return v == null ? "null" : Convert.ToString(v, CultureInfo.InvariantCulture);
 	}
 }

@@ -231,7 +231,8 @@ public static class Scenes
 		add<DeletePrefs>(obj("DeletePrefs"));
 		add<TimeSlower>(obj("TimeSlower"));
 		add<UnloadUnusedAssets>(obj("UnloadUnusedAssets"));
-		add<PauseAfterTime>(obj("PauseAfterTime")).enabled = false;
+		GameObject pause = off(obj("PauseAfterTime"));
+		add<PauseAfterTime>(pause);
 		GameObject deathSongObject = obj("DeathSongPlayer");
 		var deathSongPlayer = source(deathSongObject);
 		GameObject teacher = obj("Teacher", null, 6, 0);
@@ -269,6 +270,9 @@ public static class Scenes
 		GameObject signTrigger = obj("SignTrigger", null, 18, 0);
 		box(signTrigger, 1, 4, true);
 		add<TurnMeOn>(signTrigger).thingToTurnOn = sign;
+		GameObject pauseTrigger = obj("PauseTrigger", null, -30, 0);
+		box(pauseTrigger, 1, 4, true);
+		add<TurnMeOn>(pauseTrigger).thingToTurnOn = pause;
 
 		// The title comes before the camera, whose Start shifts it for some screens.
 		GameObject title = obj("Title", null, 3, 2.5f);

@@ -224,8 +224,7 @@ public class JobsB
 		game.Do("wait 0.5");
 		Assert.True(File.Exists(game.Data + "/HighScoreScreenShot.png"));
 		Assert.Equal(1920, game.Get<SpriteRenderer>("HighScoreSprite").sprite.texture.height);
-		game.Get<PauseAfterTime>("PauseAfterTime").enabled = true;
-		game.Do("wait 1");
+		game.Do("send PauseTrigger OnTriggerEnter MainKid", "wait 1");
 		Assert.Equal(0f, Time.timeScale);
 	}
 }
