@@ -102,7 +102,7 @@ namespace UnityEngine
 
 		public static Camera main
 		{
-			get { return Engine.Objects.Where(go => go.activeInHierarchy && go.tag == "MainCamera").Select(go => go.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
+			get { return Engine.objects.Where(go => go.activeInHierarchy && go.tag == "MainCamera").Select(go => go.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 p)

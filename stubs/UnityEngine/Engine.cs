@@ -27,14 +27,14 @@ namespace UnityEngine
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static string pendingScene;
-		static int building;
+		static int building, cloning;
 		static float fixedTimeOwed;
 
 		/// <summary>Exceptions thrown by scripts; each kind is logged once and the frame goes on.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 
-		/// <summary>Every GameObject of the current scene, in creation order.</summary>
-		public static IReadOnlyList<GameObject> Objects { get { return objects.Where(go => !go.destroyed).ToList(); } }
+		/// <summary>Every GameObject of the current scene, in creation order (a destroyed one leaves the list).</summary>
+		public static IReadOnlyList<GameObject> Objects { get { return objects.ToList(); } }
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
@@ -150,8 +150,6 @@ namespace UnityEngine
 			go.inScene = cloning == 0;
 			if (go.inScene) objects.Add(go);
 		}
-
-		static int cloning;
 
 		static IEnumerable<Behaviour> liveBehaviours()
 		{

@@ -121,7 +121,7 @@ namespace UnityEngine
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
 		{
-			return Engine.Objects.Where(go => go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0)
+			return Engine.objects.Where(go => go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0)
 				.SelectMany(go => go.GetComponents<Collider>()).Any(c => c.live && hits(c.bounds, origin, direction, maxDistance));
 		}
 
@@ -156,7 +156,7 @@ namespace UnityEngine
 
 		internal static void step()
 		{
-			foreach (Rigidbody rb in Engine.Objects.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<Rigidbody>()).ToList())
+			foreach (Rigidbody rb in Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<Rigidbody>()).ToList())
 				if (!rb.destroyed) rb.step(Time.fixedDeltaTime);
 		}
 	}
@@ -166,7 +166,7 @@ namespace UnityEngine
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
 		{
 			var hit = new RaycastHit2D();
-			foreach (Collider2D c in Engine.Objects.Where(go => go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0).SelectMany(go => go.GetComponents<Collider2D>()))
+			foreach (Collider2D c in Engine.objects.Where(go => go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0).SelectMany(go => go.GetComponents<Collider2D>()))
 			{
 				Bounds b = c.bounds;
 				b.extents.z = 1;
