@@ -50,7 +50,8 @@ public static class Program
 	/// <summary>Does one command; says why when it cannot.</summary>
 	public static string Run(string[] words)
 	{
-		GameObject target = words.Length > 1 && words[0] != "wait" && words[0] != "down" && words[0] != "key" ? Find(words[1]) : null;
+		string name = words[0] == "show" ? string.Join(" ", words.Skip(1)) : words.Length > 1 ? words[1] : "";
+		GameObject target = name != "" && words[0] != "wait" && words[0] != "down" && words[0] != "key" ? Find(name) : null;
 		switch (words[0])
 		{
 			case "wait":
@@ -70,7 +71,8 @@ public static class Program
 				Input.SetKey(key, false);
 				return null;
 		}
-		if (target == null) return words.Length > 1 ? "no object named " + words[1] : "a name is missing";
+		if (target == null) return name != "" ? "no object named " + name : "a name is missing";
+		Engine.StartPending();
 		switch (words[0])
 		{
 			case "press":
@@ -110,14 +112,15 @@ public static class Program
 		var rb = go.GetComponent<Rigidbody>();
 		var animator = go.GetComponent<Animator>();
 		var audio = go.GetComponent<AudioSource>();
-		string text = go.name + " active=" + go.activeInHierarchy + " position=" + go.transform.position
+		string text = go.name + " active=" + go.activeInHierarchy + " position=" + go.transform.position + " rotation=" + go.transform.rotation
 			+ (rb != null ? " velocity=" + rb.velocity : "")
 			+ (animator != null ? " state=" + animator.currentState : "")
-			+ (audio != null ? " sound=" + (audio.lastPlayed != null ? audio.lastPlayed.name : "none") : "");
+			+ (audio != null ? " sound=" + (audio.lastPlayed != null ? audio.lastPlayed.name : "none") + " playing=" + audio.isPlaying : "");
 		foreach (Component c in go.GetComponents<Component>())
 		{
 			FieldInfo[] fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public);
-			if (fields.Length > 0) text += "\n  " + c.GetType().Name + ":" + string.Concat(fields.Select(f => " " + f.Name + "=" + value(f.GetValue(c))));
+			string switchedOff = c is Behaviour b && !b.enabled ? " enabled=False" : "";
+			if (fields.Length > 0 || switchedOff != "") text += "\n  " + c.GetType().Name + ":" + switchedOff + string.Concat(fields.Select(f => " " + f.Name + "=" + value(f.GetValue(c))));
 		}
 		return text;
 	}

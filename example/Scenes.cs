@@ -49,10 +49,12 @@ public static class Scenes
 
 	static AudioClip clip(string name, float seconds = 0.3f) { return AudioClip.Create(name, (int)(seconds * 44100), 1, 44100, false); }
 
-	static AudioSource source(GameObject go, AudioClip c = null)
+	/// <summary>An AudioSource; a humming one loops its clip from the moment it comes alive.</summary>
+	static AudioSource source(GameObject go, AudioClip c = null, bool hum = false)
 	{
 		var s = go.AddComponent<AudioSource>();
 		s.clip = c;
+		s.loop = s.playOnAwake = hum;
 		return s;
 	}
 
@@ -169,7 +171,7 @@ public static class Scenes
 		var p = add<PowerUp>(go);
 		p.powerUpType = type;
 		p.getPowerUpAudioClip = clip(name + "Get");
-		source(go, clip(name + "Hum", 1f));
+		source(go, clip(name + "Hum", 1f), true);
 		box(go, 0.4f, 0.4f, true);
 		return go;
 	}
@@ -236,7 +238,7 @@ public static class Scenes
 		GameObject deathSongObject = obj("DeathSongPlayer");
 		var deathSongPlayer = source(deathSongObject);
 		GameObject teacher = obj("Teacher", null, 6, 0);
-		source(teacher, clip("teacherHum", 2f));
+		source(teacher, clip("teacherHum", 2f), true);
 		anim(teacher, "Idle", "Shocked>Shocked").runtimeAnimatorController.On("Idle", new StopAudioOnExit());
 
 		// The level: ground, floors, walls, background.

@@ -137,7 +137,7 @@ public class JobsB
 		using var game = new Game();
 		var sounds = game.Get<AudioSource>("AudioPlayer");
 		var teacher = game.Get<AudioSource>("Teacher");
-		teacher.Play();
+		Assert.True(teacher.isPlaying);
 		game.Start().Do("down 900 1500", "wait 0.2", "up", "send SoundSphere(Clone) OnCollisionEnter Ground");
 		Assert.False(teacher.isPlaying);
 		Assert.StartsWith("Splats", sounds.lastPlayed.name);

@@ -40,12 +40,16 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
+		public bool playOnAwake;
 		public float time;
 		public bool isPlaying { get; private set; }
 		/// <summary>Every clip this source was told to play, by Play or PlayOneShot, oldest first.</summary>
 		public List<AudioClip> played = new List<AudioClip>();
 
 		internal override void afterClone() { played = new List<AudioClip>(); }
+
+		/// <summary>A source set to play on awake starts its clip each time it comes alive.</summary>
+		void OnEnable() { if (playOnAwake) Play(); }
 
 		public AudioClip lastPlayed { get { return played.LastOrDefault(); } }
 

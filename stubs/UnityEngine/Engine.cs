@@ -72,7 +72,7 @@ namespace UnityEngine
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.beginFrame();
-			startPending();
+			StartPending();
 			fixedTimeOwed += Time.deltaTime;
 			while (fixedTimeOwed >= Time.fixedDeltaTime - 1e-5f)
 			{
@@ -83,7 +83,7 @@ namespace UnityEngine
 				Physics.step();
 				Time.deltaTime = frameDelta;
 			}
-			startPending();
+			StartPending();
 			broadcast("Update");
 			foreach (Pending p in invokes.Where(p => Time.time >= p.at).ToList())
 			{
@@ -161,7 +161,8 @@ namespace UnityEngine
 			}
 		}
 
-		static void startPending()
+		/// <summary>Start for the behaviours that came alive since the last frame, as the engine does before their first contact or Update.</summary>
+		public static void StartPending()
 		{
 			foreach (Behaviour b in liveBehaviours())
 				if (b is MonoBehaviour && b.awoken && !b.started)
