@@ -156,7 +156,7 @@ namespace UnityEngine
 
 		internal static void step()
 		{
-			foreach (Rigidbody rb in Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<Rigidbody>()).ToList())
+			foreach (Rigidbody rb in Object.FindObjectsOfType<Rigidbody>())
 				if (!rb.destroyed) rb.step(Time.fixedDeltaTime);
 		}
 	}
