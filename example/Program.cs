@@ -97,11 +97,11 @@ public static class Program
 		return "unknown command";
 	}
 
-	/// <summary>What a message is sent with: the other object's collider for a contact, the object for a particle hit, else a number or the word.</summary>
+	/// <summary>What a message is sent with: the other object's collider for a contact, the object for a particle hit, else a number, True/False or the word.</summary>
 	static object argument(string message, string word)
 	{
 		GameObject other = Find(word);
-		if (other == null) return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : word;
+		if (other == null) return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : bool.TryParse(word, out bool b) ? b : word;
 		if (message.StartsWith("OnCollision")) return new Collision(other.GetComponent<Collider>());
 		if (message.StartsWith("OnTrigger")) return other.GetComponent<Collider>();
 		return other;

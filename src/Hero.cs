@@ -495,7 +495,10 @@ public class Hero : MonoBehaviour
 
 	public void kill(bool shouldShakeCam)
 	{
-		cameraShake.shake(0.5f);
+		if(shouldShakeCam)
+		{
+			cameraShake.shake(0.5f);
+		}
 		kill();
 	}
 	

@@ -105,16 +105,19 @@ public class JobsB
 	}
 
 	[Fact]
-	public void J17_SocialLinksOpenTheAppThenTheWeb()
+	public void J17_SocialLinksOpenTheAppThenTheWebUnlessTheAppOpened()
 	{
 		using var game = new Game();
-		Die(game).Do("press AboutButton", "press TwitterLink openTwitterApp", "press InstagramLink openTwitterApp", "press FacebookLink openTwitterApp");
+		Die(game).Do("press AboutButton", "press InstagramLink openTwitterApp", "press FacebookLink openTwitterApp", "wait 1.5");
 		Assert.Equal(new[]
 		{
-			"twitter:///user?screen_name=schoolpuker", "http://twitter.com/schoolpuker",
-			"instagram://user?username=schoolpuker", "http://instagram.com/schoolpuker",
-			"fb://page/schoolpuker", "http://facebook.com/schoolpuker"
+			"instagram://user?username=schoolpuker", "fb://page/schoolpuker",
+			"http://instagram.com/schoolpuker", "http://facebook.com/schoolpuker"
 		}, Application.openedURLs);
+		// The app took the focus, so its web page stays shut.
+		Application.openedURLs.Clear();
+		game.Do("press TwitterLink openTwitterApp", "send TwitterLink OnApplicationFocus False", "wait 1.5");
+		Assert.Equal(new[] { "twitter:///user?screen_name=schoolpuker" }, Application.openedURLs);
 	}
 
 	[Fact]
