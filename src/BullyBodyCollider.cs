@@ -11,7 +11,7 @@ public class BullyBodyCollider : MonoBehaviour {
 
 	void OnParticleCollision() {
 		
-		if (bully.state != 2) {
+		if (bully.state != Bully.DEAD) {
 			bully.takeHit(5f);
 		}
 	}

@@ -10,7 +10,7 @@ public class BullyHeadCollider : MonoBehaviour {
 
 	void OnParticleCollision() {
 
-		if (bully.state != 2) {
+		if (bully.state != Bully.DEAD) {
 			bully.takeHit(7.5f);
 		}
 	}

@@ -18,7 +18,7 @@ public class DarkPattern : MonoBehaviour {
 		numTimesPlayed++;
 		saveLoadManager.saveNumTimesPlayed (numTimesPlayed);
 
-		if (PlayerPrefs.GetInt ("ClickedRate") != 69) {
+		if (PlayerPrefs.GetInt ("ClickedRate") != RateGameButton.CLICKED_RATE_BUTTON) {
 			if (numTimesPlayed < 41) {
 				if (numTimesPlayed % 20 == 0) {
 					swapRateRetryButtonPositions ();

@@ -60,7 +60,7 @@ public class EnemyGenerator : MonoBehaviour {
 			timeSinceLastEnemySpawn = 0f;
 
 			//Get prefab ready
-			if (scoreManager.getScore() < 5) {
+			if (scoreManager.getScore() < SCORE_TO_INTRODUCE_BULLIES) {
 				randomPrefab = EnemyPrefabs[Random.Range(0, EnemyPrefabs.Length - 3)];
 			} else if (scoreManager.getScore() < SCORE_TO_INTRODUCE_BASKETBALLS) {
 				randomPrefab = EnemyPrefabs[Random.Range(0, EnemyPrefabs.Length - 2)];

@@ -33,7 +33,7 @@ public class Hero : MonoBehaviour
 	/// <summary>
 	/// Target speed before runSpeedMultiplier; setVomitStarRunSpeed switches it between 6 and 4.
 	/// </summary>
-	private float runSpeed = 4f;
+	private float runSpeed = regularRunSpeed;
 
 	public bool isWearingHolyHelmet = false;
 	public bool isWearingHelmet = false;

@@ -6,7 +6,7 @@ public class RottenFoodGenerator : MonoBehaviour {
     public ScoreManager vomitScore;
     public GameObject RottenFoodPowerUp;
     private const int pointWidthToGenerateNextRottenPizza = 150;
-    private int nextPointLevelToGenerateRottenFood = 150;
+    private int nextPointLevelToGenerateRottenFood = pointWidthToGenerateNextRottenPizza;
     public float yOffset = .3f;
 
 
