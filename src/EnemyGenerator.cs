@@ -111,7 +111,7 @@ public class EnemyGenerator : MonoBehaviour {
 				basketballsInARow --;
 			}
 
-			GameObject temp = (GameObject) Instantiate(randomPrefab);
+			GameObject temp = Instantiate(randomPrefab);
 			temp.transform.position = transform.position;
 
 			//Optional chance to get extra airplanes
@@ -158,7 +158,7 @@ public class EnemyGenerator : MonoBehaviour {
 
 	private void generateExtraAirplane() {
 
-		GameObject secondAirplanePrefab = (GameObject) Instantiate(randomPrefab);
+		GameObject secondAirplanePrefab = Instantiate(randomPrefab);
 		secondAirplanePrefab.transform.position = transform.position;
 		secondAirplanePrefab.transform.position += new Vector3(0f, Random.Range(-0.2f, 0.4f));
 

@@ -27,7 +27,7 @@ public class HamburgerGenerator : MonoBehaviour
 		{
 			// Resetting to zero drops any overshoot past the interval.
 			timeSinceLastHamburger = 0f;
-			GameObject hamburger = GameObject.Instantiate(Hamburger, this.transform.position + yOffset * Vector3.up, Quaternion.identity) as GameObject;
+			GameObject hamburger = GameObject.Instantiate(Hamburger, this.transform.position + yOffset * Vector3.up, Quaternion.identity);
 			hamburger.SetActive(true);
 		}
 	}

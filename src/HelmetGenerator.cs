@@ -50,7 +50,7 @@ public class HelmetGenerator : MonoBehaviour {
 	}
 
 	void generateHelmet(){
-		GameObject helmet = Instantiate (HelmetPowerUp, transform.position + Vector3.up * extraHeight, Quaternion.identity) as GameObject;
+		GameObject helmet = Instantiate (HelmetPowerUp, transform.position + Vector3.up * extraHeight, Quaternion.identity);
 		helmet.SetActive (true);
 	}
 }

@@ -545,7 +545,7 @@ public class Hero : MonoBehaviour
 			{
 				// The death prop spawns at the head with a random spin and is parented so that
 				// resetHero's purge removes it.
-				GameObject prop = Instantiate(PropLaunchableOnDeath, head.transform.position, Quaternion.AngleAxis(UnityEngine.Random.Range(0f, 360f), Vector3.back)) as GameObject;
+				GameObject prop = Instantiate(PropLaunchableOnDeath, head.transform.position, Quaternion.AngleAxis(UnityEngine.Random.Range(0f, 360f), Vector3.back));
 				prop.transform.parent = propParent.transform;
 			}
 

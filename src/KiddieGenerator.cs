@@ -22,7 +22,7 @@ public class KiddieGenerator : MonoBehaviour {
 
 	private void generateKiddie(float xOffset)
 	{
-		GameObject theKiddie = (GameObject) Instantiate (kiddies [Random.Range (0, kiddies.Length)], transform.position + new Vector3(xOffset,0), Quaternion.identity);
+		GameObject theKiddie = Instantiate (kiddies [Random.Range (0, kiddies.Length)], transform.position + new Vector3(xOffset,0), Quaternion.identity);
 		theKiddie.SetActive (true);
 		changeLayer (theKiddie);
 	}

@@ -46,7 +46,7 @@ public class LevelGenerator : MonoBehaviour {
 			obj = BGprefabs[Random.Range(0,BGprefabs.Length)];
 
 		}
-		GameObject kiddo = (GameObject)Instantiate(obj);
+		GameObject kiddo = Instantiate(obj);
 		if(obj == Bicycle)
         {
 			kiddo.transform.position = new Vector3(transform.position.x + kiddo.GetComponent<Collider2D>().bounds.extents.x + .15f, kiddo.transform.position.y);

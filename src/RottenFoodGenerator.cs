@@ -53,7 +53,7 @@ public class RottenFoodGenerator : MonoBehaviour {
 
     void generateRottenFood()
     {
-        GameObject theRottenFood = (GameObject) Instantiate (RottenFoodPowerUp, transform.position + yOffset * Vector3.up, Quaternion.identity);
+        GameObject theRottenFood = Instantiate (RottenFoodPowerUp, transform.position + yOffset * Vector3.up, Quaternion.identity);
         theRottenFood.SetActive(true);
     }
 }

@@ -4,7 +4,7 @@ public class SingularKidGenerator : MonoBehaviour {
   public KiddieGenerator kiddieGenerator;
   // Use this for initialization
   void Start() {
-    GameObject kiddie = Instantiate(kiddieGenerator.kiddies[Random.Range(0, kiddieGenerator.kiddies.Length)], transform.position, Quaternion.identity) as GameObject;
+    GameObject kiddie = Instantiate(kiddieGenerator.kiddies[Random.Range(0, kiddieGenerator.kiddies.Length)], transform.position, Quaternion.identity);
     kiddie.SetActive(true);
     kiddie.transform.parent = null;
     changeLayer(kiddie);

@@ -67,7 +67,7 @@ public class Vomit : MonoBehaviour {
   void emitSoundSphere() {
     if (timeSinceLastSoundSphereEmission > timeBetweenSoundSphereEmission) {
       timeSinceLastSoundSphereEmission = 0f;
-      GameObject ball = (GameObject)Instantiate(this.SoundSphere, transform.position, transform.rotation);
+      GameObject ball = Instantiate(this.SoundSphere, transform.position, transform.rotation);
       ball.GetComponent<Rigidbody>().velocity = new Vector3(10.0f * dir.x, 7.0f * dir.y + 2f);
 
       ball.GetComponent<SoundSphere>().vomit = this;
