@@ -111,11 +111,11 @@ public class EnemyGenerator : MonoBehaviour {
 				basketballsInARow --;
 			}
 
-			GameObject temp = Instantiate(randomPrefab);
-			temp.transform.position = transform.position;
+			GameObject enemy = Instantiate(randomPrefab);
+			enemy.transform.position = transform.position;
 
 			//Optional chance to get extra airplanes
-			if (temp.tag == "airPlane") {
+			if (enemy.tag == "airPlane") {
 				//Chance of another
 				if (scoreManager.getScore() > SCORE_TO_INTRODUCE_CHANCE_OF_2_PAPER_PLANES) {
 					Invoke("tryToGenerateExtraPaperAirplane", Random.Range(0.19f, 0.2f));
@@ -128,19 +128,19 @@ public class EnemyGenerator : MonoBehaviour {
 			}
 
 			//adjust height
-			if(temp.tag == "Bully2") {
-				temp.transform.position += new Vector3(0f, 0.2f);
+			if(enemy.tag == "Bully2") {
+				enemy.transform.position += new Vector3(0f, 0.2f);
 			}
 
-			if (Random.Range(0, 2) == 0 && temp.tag != "basketball") {
+			if (Random.Range(0, 2) == 0 && enemy.tag != "basketball") {
 				
-				if (temp.GetComponent<Bully>()) {
-					temp.transform.position += new Vector3(0f, Random.Range(-0.22f, -0.17f));	
-					temp.GetComponent<SpriteRenderer>().sortingLayerName = "Foreground";
-					temp.GetComponent<SpriteRenderer>().sortingOrder = 4;
+				if (enemy.GetComponent<Bully>()) {
+					enemy.transform.position += new Vector3(0f, Random.Range(-0.22f, -0.17f));	
+					enemy.GetComponent<SpriteRenderer>().sortingLayerName = "Foreground";
+					enemy.GetComponent<SpriteRenderer>().sortingOrder = 4;
 
 				} else {
-					temp.transform.position += new Vector3(Random.Range(-0.15f, 0.15f), Random.Range(0f, -0.15f));
+					enemy.transform.position += new Vector3(Random.Range(-0.15f, 0.15f), Random.Range(0f, -0.15f));
 				}
 			}
 
@@ -158,9 +158,9 @@ public class EnemyGenerator : MonoBehaviour {
 
 	private void generateExtraAirplane() {
 
-		GameObject secondAirplanePrefab = Instantiate(randomPrefab);
-		secondAirplanePrefab.transform.position = transform.position;
-		secondAirplanePrefab.transform.position += new Vector3(0f, Random.Range(-0.2f, 0.4f));
+		GameObject secondAirplane = Instantiate(randomPrefab);
+		secondAirplane.transform.position = transform.position;
+		secondAirplane.transform.position += new Vector3(0f, Random.Range(-0.2f, 0.4f));
 
 	}
 }

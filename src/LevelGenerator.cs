@@ -9,8 +9,7 @@ public class LevelGenerator : MonoBehaviour {
 	public GameObject Bicycle;
 
 	void Update () {
-		bool generate = isBGobjectToTheRight();
-		if(!generate)
+		if(!isBGobjectToTheRight())
         {
 			spawnRandomBGobject();
         }
@@ -23,37 +22,37 @@ public class LevelGenerator : MonoBehaviour {
 
 	private void spawnRandomBGobject()
 	{
-		GameObject obj;
+		GameObject prefab;
 		int rand = Random.Range(0,60);
 		if(rand == 29)
         {
-			obj = TrophyCase;
+			prefab = TrophyCase;
         }
 		else if(rand == 28)
 		{
-			obj = VendingMachines;
+			prefab = VendingMachines;
 		}
 		else if (rand == 27)
 		{
-			obj = SpacePoster;
+			prefab = SpacePoster;
 		}
 		else if(rand == 26)
         {
-			obj = Bicycle;
+			prefab = Bicycle;
         }
 		else
         {
-			obj = BGprefabs[Random.Range(0,BGprefabs.Length)];
+			prefab = BGprefabs[Random.Range(0,BGprefabs.Length)];
 
 		}
-		GameObject kiddo = Instantiate(obj);
-		if(obj == Bicycle)
+		GameObject bgObject = Instantiate(prefab);
+		if(prefab == Bicycle)
         {
-			kiddo.transform.position = new Vector3(transform.position.x + kiddo.GetComponent<Collider2D>().bounds.extents.x + .15f, kiddo.transform.position.y);
+			bgObject.transform.position = new Vector3(transform.position.x + bgObject.GetComponent<Collider2D>().bounds.extents.x + .15f, bgObject.transform.position.y);
 		}
 		else
         {
-			kiddo.transform.position = transform.position + new Vector3(kiddo.GetComponent<Collider2D>().bounds.extents.x+.15f,kiddo.GetComponent<Collider2D>().bounds.extents.y);
+			bgObject.transform.position = transform.position + new Vector3(bgObject.GetComponent<Collider2D>().bounds.extents.x+.15f,bgObject.GetComponent<Collider2D>().bounds.extents.y);
 		}
 	}
 }

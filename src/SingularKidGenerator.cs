@@ -19,8 +19,8 @@ public class SingularKidGenerator : MonoBehaviour {
     }
     if (Random.Range(0, 2) == 0) {
       theKiddie.transform.localScale = new Vector3(-theKiddie.transform.localScale.x, theKiddie.transform.localScale.y, theKiddie.transform.localScale.z);
-      Transform t = theKiddie.GetComponent<Kid>().Plus1.transform;
-      t.parent.localScale = new Vector3(-t.parent.localScale.x, t.parent.localScale.y, t.parent.localScale.z);
+      Transform plus1 = theKiddie.GetComponent<Kid>().Plus1.transform;
+      plus1.parent.localScale = new Vector3(-plus1.parent.localScale.x, plus1.parent.localScale.y, plus1.parent.localScale.z);
     }
   }
 }
