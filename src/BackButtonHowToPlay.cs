@@ -7,7 +7,7 @@ public class BackButtonHowToPlay : MonoBehaviour {
 
 	private void depress(){
 		canvasHowToPlay.SetActive(false);
-		OriginalGangsterStomachPukingCanvas.GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled = (true);
+		OriginalGangsterStomachPukingCanvas.GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled = true;
 	}
 
 	private void playBleep(){

@@ -9,7 +9,7 @@ public class ButtonAbout : MonoBehaviour {
 	private void depress(){
 
 		foreach (GameObject obj in canvases) {
-			obj.GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled = (false);
+			obj.GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled = false;
 		}
 		fgCanvas.SetActive (true);
 

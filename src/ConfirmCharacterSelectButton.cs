@@ -15,13 +15,13 @@ public class ConfirmCharacterSelectButton : MonoBehaviour {
 
 	public void depress(){
 		canvasCharacterSelectMenu.SetActive (false);
-		OriginalGangsterStomachPukingCanvas.GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled = (true);
+		OriginalGangsterStomachPukingCanvas.GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled = true;
 		setCharacter.selectCharacter (character);
 	}
 
 	public void cancel(){
 		canvasCharacterSelectMenu.SetActive (false);
-		OriginalGangsterStomachPukingCanvas.GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled = (true);
+		OriginalGangsterStomachPukingCanvas.GetComponent<UnityEngine.UI.GraphicRaycaster>().enabled = true;
 		initCharacterButton.depress ();
 	}
 

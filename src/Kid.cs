@@ -47,7 +47,7 @@ public class Kid : MonoBehaviour {
 			if(transform.localScale.x < 0)
 			{
 				transform.localScale = new Vector3(-transform.localScale.x,transform.localScale.y,transform.localScale.z);
-				head.transform.localScale = new Vector3(-head.transform.localScale.x * 1,head.transform.localScale.y,head.transform.localScale.z);
+				head.transform.localScale = new Vector3(-head.transform.localScale.x,head.transform.localScale.y,head.transform.localScale.z);
 
 			}
 
